@@ -1,0 +1,11 @@
+namespace WaterResource.Data.Dto
+{
+    public class GreenhouseGasDto
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public bool Status { get; set; }
+        public string FileName { get; set; }
+    }
+}
