@@ -1,7 +1,6 @@
 namespace WaterResource.Service
 {
     using System.Collections.Generic;
-
     using WaterResource.Data;
     using WaterResource.Data.Dto;
 

@@ -3,7 +3,6 @@ namespace WaterResource.Service
     using System.Collections.Generic;
     using System.Linq;
     using Dapper;
-
     using WaterResource.Data;
     using WaterResource.Data.Dto;
 

@@ -1,7 +1,6 @@
 namespace WaterResource.Service
 {
     using System;
-
     using WaterResource.Data;
     using WaterResource.Data.Dto;
 

@@ -2,7 +2,6 @@ namespace WaterResource.Service
 {
     using System.Linq;
     using Dapper;
-
     using WaterResource.Data;
     using WaterResource.Data.Dto;
 

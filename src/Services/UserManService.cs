@@ -1,7 +1,6 @@
 namespace WaterResource.Service
 {
     using Dapper;
-
     using WaterResource.Data;
     using WaterResource.Data.Dto;
 
