@@ -62,20 +62,26 @@ namespace Microsoft.AspNet.Identity
         public string GeneratePasswordResetToken(string userId)
         {
             var user = _store.GetById(userId);
-            using (var hmac = new HMACSHA256(TokenKey))
-            {
-                return user == null ? null : Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(user.Id + user.SecurityStamp)));
-            }
+            return user == null ? null : Token(user);
         }
 
         public IdentityResult ResetPassword(string userId, string token, string newPassword)
         {
             var user = _store.GetById(userId);
-            if (user == null || token == null || token != GeneratePasswordResetToken(userId))
+            if (user == null || token != Token(user))
             {
                 return new IdentityResult("Invalid token.");
             }
             return SetPassword(user, newPassword) ?? (_store.Update(user) ? new IdentityResult() : new IdentityResult("The user was not saved."));
+        }
+
+        /// <summary>A token that holds until the user's stamp is renewed.</summary>
+        private static string Token(TUser user)
+        {
+            using (var hmac = new HMACSHA256(TokenKey))
+            {
+                return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(user.Id + user.SecurityStamp)));
+            }
         }
 
         /// <summary>Hashes the password into the user and renews its stamp; an error when the password is too short.</summary>
