@@ -50,7 +50,7 @@ namespace HydroMeteorology.Web.Apis
         [HttpGet]
         [Route("api/StationsForHomepage/list")]
         [AllowAnonymous]
-        public PageResponseDto<StationDto> GetConsForHomepage(int StationTypeId, bool Status, string Keyword, int PageIndex, int PageSize)
+        public PageResponseDto<StationDto> GetStationsForHomepage(int StationTypeId, bool Status, string Keyword, int PageIndex, int PageSize)
         {
             return _service.GetStationsForHomepage(StationTypeId, Status, Keyword, PageIndex, PageSize);
         }
