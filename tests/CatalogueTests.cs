@@ -4,6 +4,7 @@ namespace HydroMeteorology.Web.Tests
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Net;
     using System.Net.Http;
     using System.Web.Http;
     using Dapper;
@@ -64,6 +65,8 @@ namespace HydroMeteorology.Web.Tests
             Assert.Equal("OK", Result(Site.Post<JToken>(api + "/save", new { Id = id, Code = code + "2", Name = "Mới", Status = true })));
             Assert.Equal("Mới", (string)Site.Get<JToken>($"{api}/getbyid?Id={id}")["Name"]);
             Assert.Equal("FAIL", Result(Site.Post<JToken>(api + "/save", new { Id = int.MaxValue, Code = code })));
+            Assert.Equal(HttpStatusCode.Unauthorized, Site.Send(HttpMethod.Post, api + "/save", new { Id = id, Code = code }).StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, Site.Send(HttpMethod.Post, api + "/delete", new { Id = id }).StatusCode);
 
             Assert.Equal("OK", Result(Site.Post<JToken>(api + "/delete", new { Id = id })));
             Assert.Equal(JTokenType.Null, Site.Get<JToken>($"{api}/getbyid?Id={id}").Type);

@@ -63,9 +63,9 @@ namespace HydroMeteorology.Web.Tests
             return Client.SendAsync(request).Result;
         }
 
-        public static T Get<T>(string url)
+        public static T Get<T>(string url, string user = null)
         {
-            return Send(HttpMethod.Get, url).Content.ReadAsAsync<T>().Result;
+            return Send(HttpMethod.Get, url, null, user).Content.ReadAsAsync<T>().Result;
         }
 
         public static T Post<T>(string url, object body = null, string user = Admin, params string[] files)

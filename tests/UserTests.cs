@@ -13,7 +13,7 @@ namespace HydroMeteorology.Web.Tests
         private static string CreateUser(string name, string password = "secret1")
         {
             Assert.Equal("OK", Site.Post<string>("UserMan/create", new UserInfoDto { UserName = name, Password = password, Email = name + "@kttv.vn", FullName = "Người dùng " + name }));
-            return Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=&IsApproved=false&Keyword={name}&PageIndex=1&PageSize=0").Items.Single().Id;
+            return Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=&IsApproved=false&Keyword={name}&PageIndex=1&PageSize=0", Site.Admin).Items.Single().Id;
         }
 
         private static HttpStatusCode Status(string url, object body, string user)
@@ -25,16 +25,18 @@ namespace HydroMeteorology.Web.Tests
         public void SignInLetsUsersOfTheRightRoleThrough()
         {
             var name = Site.Unique();
-            CreateUser(name);
-            var province = new ProvinceDto { Code = name, Name = name };
-            Assert.Equal(HttpStatusCode.Unauthorized, Status("Province/save", province, null));
-            Assert.Equal(HttpStatusCode.Unauthorized, Status("Province/save", province, name + ":wrong1"));
-            Assert.Equal("OK", Site.Post<string>("Province/save", province, name + ":secret1"));
+            var id = CreateUser(name);
+            var station = new StationDto { Code = name, Name = name };
+            Assert.Equal(HttpStatusCode.Unauthorized, Status("Station/save", station, null));
+            Assert.Equal(HttpStatusCode.Unauthorized, Status("Station/save", station, name + ":wrong1"));
+            Assert.Equal(name, Site.Post<StationDto>("Station/save", station, name + ":secret1").Code);
 
-            Site.Post<string>("Department/save", new DepartmentDto { Code = name, Name = name }, name + ":secret1");
-            var department = Site.Get<PageResponseDto<DepartmentDto>>($"Department/list?Keyword={name}&PageIndex=1&PageSize=0").Items.Single();
-            Assert.Equal(HttpStatusCode.Unauthorized, Status("Department/delete", department, name + ":secret1"));
-            Assert.Equal("OK", Site.Post<string>("Department/delete", department));
+            var admin = new { UserId = id, RoleId = "admin-role", Code = name, Name = name };
+            foreach (var url in new[] { "Province/save", "Basin/delete", "TypeOfConstruction/delete", "RoleMan/save", "UserRole/save", "UserMan/save", "UserMan/delete" })
+            {
+                Assert.Equal(HttpStatusCode.Unauthorized, Status(url, admin, name + ":secret1"));
+            }
+            Assert.Equal("OK", Site.Post<string>("Province/save", admin));
         }
 
         [Fact]
@@ -51,11 +53,14 @@ namespace HydroMeteorology.Web.Tests
         {
             var name = Site.Unique();
             var id = CreateUser(name);
+            var other = CreateUser(Site.Unique());
             Assert.Equal("FAIL", Site.Post<string>("UserMan/changepassword", new UserInfoDto { Id = id, NewPassword = "secret2", ConfirmNewPassword = "secret3" }));
             Assert.Equal("SUCCESS", Site.Post<string>("UserMan/changepassword", new UserInfoDto { Id = id, NewPassword = "secret2", ConfirmNewPassword = "secret2" }));
-            var department = new DepartmentDto { Code = name, Name = name };
-            Assert.Equal(HttpStatusCode.Unauthorized, Status("Department/save", department, name + ":secret1"));
-            Assert.Equal("OK", Site.Post<string>("Department/save", department, name + ":secret2"));
+            Assert.Equal("FAIL", Site.Post<string>("UserMan/changepassword", new UserInfoDto { Id = other, NewPassword = "secret3", ConfirmNewPassword = "secret3" }, name + ":secret2"));
+            Assert.Equal("SUCCESS", Site.Post<string>("UserMan/changepassword", new UserInfoDto { Id = id, NewPassword = "secret3", ConfirmNewPassword = "secret3" }, name + ":secret2"));
+            var station = new StationDto { Code = name, Name = name };
+            Assert.Equal(HttpStatusCode.Unauthorized, Status("Station/save", station, name + ":secret2"));
+            Assert.Equal(HttpStatusCode.OK, Status("Station/save", station, name + ":secret3"));
         }
 
         [Fact]
@@ -72,22 +77,24 @@ namespace HydroMeteorology.Web.Tests
         {
             var name = Site.Unique();
             var id = CreateUser(name);
-            Assert.Equal("Người dùng " + name, Site.Get<UserInfoDto>($"UserMan/getuserinfobyid?Id={id}").FullName);
+            Assert.Equal(HttpStatusCode.Unauthorized, Site.Send(HttpMethod.Get, $"UserMan/getuserinfobyid?Id={id}").StatusCode);
+            Assert.Equal("Người dùng " + name, Site.Get<UserInfoDto>($"UserMan/getuserinfobyid?Id={id}", Site.Admin).FullName);
 
             Assert.Equal("OK", Site.Post<string>("UserRole/save", new AspNetUserRoleDto { UserId = id, RoleId = "admin-role" }));
             Assert.Equal("FAIL", Site.Post<string>("UserRole/save", new AspNetUserRoleDto { UserId = id, RoleId = "admin-role" }));
             Assert.Single(Site.Get<AspNetUserRoleDto[]>($"UserRole/list?UserId={id}&RoleId="));
-            Assert.Equal(name, Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=admin-role&IsApproved=false&Keyword={name}&PageIndex=1&PageSize=0").Items.Single().UserName);
+            Assert.Equal(name, Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=admin-role&IsApproved=false&Keyword={name}&PageIndex=1&PageSize=0", Site.Admin).Items.Single().UserName);
 
-            var user = Site.Get<AspNetUserDto>($"UserMan/getbyid?Id={id}");
+            var user = Site.Get<AspNetUserDto>($"UserMan/getbyid?Id={id}", Site.Admin);
             user.IsApproved = true;
             Assert.Equal("OK", Site.Post<string>("UserMan/save", user));
-            Assert.Single(Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=&IsApproved=true&Keyword={name}@KTTV&PageIndex=1&PageSize=0").Items);
+            Assert.Single(Site.Get<PageResponseDto<AspNetUserDto>>($"UserMan/list?RoleId=&IsApproved=true&Keyword={name}@KTTV&PageIndex=1&PageSize=0", Site.Admin).Items);
 
+            Assert.Equal(HttpStatusCode.Unauthorized, Status("UserRole/delete", new AspNetUserRoleDto { UserId = id, RoleId = "admin-role" }, null));
             Assert.Equal("OK", Site.Post<string>("UserRole/delete", new AspNetUserRoleDto { UserId = id, RoleId = "admin-role" }));
             Assert.Empty(Site.Get<AspNetUserRoleDto[]>($"UserRole/list?UserId={id}&RoleId=admin-role"));
             Assert.Equal("OK", Site.Post<string>("UserMan/delete", user));
-            Assert.Null(Site.Get<AspNetUserDto>($"UserMan/getbyid?Id={id}"));
+            Assert.Null(Site.Get<AspNetUserDto>($"UserMan/getbyid?Id={id}", Site.Admin));
         }
 
         [Fact]

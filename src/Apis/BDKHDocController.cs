@@ -5,6 +5,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Data.Dto;
     using WaterResource.Service;
 
+    [Authorize(Roles = "Admin")]
     public class BDKHDocController : ApiController
     {
         BDKHDocService _service = new BDKHDocService();
@@ -41,7 +42,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/BDKHDoc/save")]
-        [AllowAnonymous]
+        [Authorize]
         public BDKHDocDto Save(BDKHDocDto dto)
         {
             return _service.Save(dto);
@@ -49,7 +50,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/BDKHDoc/delete")]
-        [AllowAnonymous]
+        [Authorize]
         public string Delete(BDKHDocDto dto)
         {
             return _service.Delete(dto);
@@ -57,7 +58,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/BDKHDoc/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id, string FolderName)
         {
             return _service.Upload(Id, FolderName);
@@ -65,7 +66,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/BDKHDoc/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(string FileName, string FolderName)
         {
             return _service.DeleteFile(FileName, FolderName);

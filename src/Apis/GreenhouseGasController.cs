@@ -5,6 +5,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Data.Dto;
     using WaterResource.Service;
 
+    [Authorize(Roles = "Admin")]
     public class GreenhouseGasController : ApiController
     {
         GreenhouseGasService _service = new GreenhouseGasService();
@@ -41,7 +42,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/GreenhouseGas/save")]
-        [AllowAnonymous]
+        [Authorize]
         public GreenhouseGasDto Save(GreenhouseGasDto dto)
         {
             return _service.Save(dto);
@@ -49,7 +50,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/GreenhouseGas/delete")]
-        [AllowAnonymous]
+        [Authorize]
         public string Delete(GreenhouseGasDto dto)
         {
             return _service.Delete(dto);
@@ -57,7 +58,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/GreenhouseGas/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id)
         {
             return _service.Upload(Id);
@@ -65,7 +66,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/GreenhouseGas/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(string FileName)
         {
             return _service.DeleteFile(FileName);

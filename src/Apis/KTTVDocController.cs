@@ -6,6 +6,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Data.Dto;
     using WaterResource.Service;
 
+    [Authorize(Roles = "Admin")]
     public class KTTVDocController : ApiController
     {
         KTTVDocService _service = new KTTVDocService();
@@ -44,7 +45,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/KTTVDoc/save")]
-        [AllowAnonymous]
+        [Authorize]
         public KTTVDocDto Save(KTTVDocDto dto)
         {
             if (dto.TypeId != 24 && dto.TypeId != 25)
@@ -56,7 +57,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/KTTVDoc/delete")]
-        [AllowAnonymous]
+        [Authorize]
         public string Delete(KTTVDocDto dto)
         {
             if (dto.TypeId != 24 && dto.TypeId != 25)
@@ -68,7 +69,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/KTTVDoc/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id, string FolderName)
         {
             return _service.Upload(Id, FolderName);
@@ -76,7 +77,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/KTTVDoc/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(string FileName, string FolderName)
         {
             return _service.DeleteFile(FileName, FolderName);

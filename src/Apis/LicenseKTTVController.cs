@@ -5,6 +5,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Data.Dto;
     using WaterResource.Service;
 
+    [Authorize(Roles = "Admin")]
     public class LicenseKTTVController : ApiController
     {
         LicenseKTTVService _service = new LicenseKTTVService();
@@ -41,7 +42,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/LicenseKTTV/save")]
-        [AllowAnonymous]
+        [Authorize]
         public string Save(LicenseKTTVDto dto)
         {
             return _service.Save(dto);
@@ -49,7 +50,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/LicenseKTTV/delete")]
-        [AllowAnonymous]
+        [Authorize]
         public string Delete(LicenseKTTVDto dto)
         {
             return _service.Delete(dto);
@@ -57,7 +58,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/LicenseKTTV/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id)
         {
             return _service.Upload(Id);
@@ -65,7 +66,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/LicenseKTTV/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(string FileName1 = "", string FileName2 = "",string FileName3 = "")
         {
             return _service.DeleteFile(FileName1, FileName2, FileName3);

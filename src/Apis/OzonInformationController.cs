@@ -5,6 +5,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Data.Dto;
     using WaterResource.Service;
 
+    [Authorize(Roles = "Admin")]
     public class OzonInformationController : ApiController
     {
         OzonInformationService _service = new OzonInformationService();
@@ -41,7 +42,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/OzonInformation/save")]
-        [AllowAnonymous]
+        [Authorize]
         public OzonInformationDto Save(OzonInformationDto dto)
         {
             return _service.Save(dto);
@@ -49,7 +50,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/OzonInformation/delete")]
-        [AllowAnonymous]
+        [Authorize]
         public OzonInformationDto Delete(OzonInformationDto dto)
         {
             return _service.Delete(dto);
@@ -57,7 +58,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/OzonInformation/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id)
         {
             return _service.Upload(Id);
@@ -65,7 +66,7 @@ namespace HydroMeteorology.Web.Apis
 
         [HttpPost]
         [Route("api/OzonInformation/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(int Id)
         {
             return _service.DeleteFile(Id);

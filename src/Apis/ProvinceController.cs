@@ -5,6 +5,7 @@ namespace HydroMeteorology.Web.Apis
     using WaterResource.Service;
     using System.Web.Http;
 
+    [Authorize(Roles = "Admin")]
     public class ProvinceController : ApiController
     {
         ProvinceService _service = new ProvinceService();

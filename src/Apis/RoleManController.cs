@@ -10,6 +10,7 @@ using WaterResource.Service;
 
 namespace HydroMeteorology.Web.Apis
 {
+    [System.Web.Http.Authorize(Roles = "Admin")]
     public class RoleManController : System.Web.Http.ApiController
     {
         private RoleManService _service = new RoleManService();

@@ -34,13 +34,14 @@ namespace HydroMeteorology.Web.Apis
         }
         [HttpPost]
         [Route("api/Station/save")]
-        [AllowAnonymous]
+        [Authorize]
         public StationDto Save(StationDto dto)
         {
             return _service.Save(dto);
         }
         [HttpPost]
         [Route("api/Station/delete")]
+        [Authorize]
         public string Delete(StationDto dto)
         {
             return _service.Delete(dto);
@@ -63,7 +64,7 @@ namespace HydroMeteorology.Web.Apis
         [AllowAnonymous]
         public PageResponseDto<StationDto> GetAllWithMultiType(int DistrictId, int CommuneId, string StationTypeIds, bool Status, string Keyword, int StartDate, int EndDate, int PageIndex, int PageSize)
         {
-            var stationTypeIds_ = Array.ConvertAll(StationTypeIds.Split(','), x => int.Parse(x));
+            var stationTypeIds_ = Array.ConvertAll((StationTypeIds ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), x => int.Parse(x));
             return _service.GetAllWithMultiType(DistrictId, CommuneId, stationTypeIds_, Status, Keyword, StartDate, EndDate, PageIndex, PageSize);
         }
         #endregion
@@ -71,14 +72,14 @@ namespace HydroMeteorology.Web.Apis
         #region Upload ảnh trạm
         [HttpPost]
         [Route("api/Station/upload")]
-        [AllowAnonymous]
+        [Authorize]
         public bool Upload(int Id, string FolderName)
         {
             return _service.Upload(Id, FolderName);
         }
         [HttpPost]
         [Route("api/Station/deletefile")]
-        [AllowAnonymous]
+        [Authorize]
         public bool DeleteFile(string FileName1 = "", string FileName2 = "", string FolderName = "")
         {
             return _service.DeleteFile(FileName1, FileName2, FolderName);

@@ -10,6 +10,7 @@ using WaterResource.Service;
 
 namespace HydroMeteorology.Web.Apis
 {
+    [System.Web.Http.Authorize(Roles = "Admin")]
     public class StationTypeController : System.Web.Http.ApiController
     {
         private StationTypeService _service = new StationTypeService();

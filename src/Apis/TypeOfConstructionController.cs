@@ -10,6 +10,7 @@ using WaterResource.Service;
 
 namespace HydroMeteorology.Web.Apis
 {
+    [System.Web.Http.Authorize(Roles = "Admin")]
     public class TypeOfConstructionController : System.Web.Http.ApiController
     {
         private TypeOfConstructionService _service = new TypeOfConstructionService();

@@ -58,7 +58,7 @@ namespace HydroMeteorology.Web.Apis
         }
         [System.Web.Http.HttpGet]
         [System.Web.Http.Route("api/UserMan/list")]
-        [System.Web.Http.AllowAnonymous]
+        [System.Web.Http.Authorize]
         public PageResponseDto<AspNetUserDto> GetAll(string RoleId, bool IsApproved, string Keyword, int PageIndex, int PageSize)
         {
             return _service.GetAll(RoleId, IsApproved, Keyword, PageIndex, PageSize);
@@ -66,14 +66,14 @@ namespace HydroMeteorology.Web.Apis
 
         [System.Web.Http.HttpGet]
         [System.Web.Http.Route("api/UserMan/getbyid")]
-        [System.Web.Http.AllowAnonymous]
+        [System.Web.Http.Authorize]
         public AspNetUserDto GetById(string Id)
         {
             return _service.GetById(Id);
         }
         [System.Web.Http.HttpGet]
         [System.Web.Http.Route("api/UserMan/getuserinfobyid")]
-        [System.Web.Http.AllowAnonymous]
+        [System.Web.Http.Authorize]
         public UserInfoDto GetUserInfoById(string Id)
         {
             return _service.GetUserInfoById(Id);
@@ -104,7 +104,7 @@ namespace HydroMeteorology.Web.Apis
         public string ChangePassword(UserInfoDto dto)
         {
             string result = "FAIL";
-            if (dto.NewPassword == dto.ConfirmNewPassword)
+            if (dto.NewPassword == dto.ConfirmNewPassword && (User.IsInRole("Admin") || _service.GetById(dto.Id)?.UserName == User.Identity.Name))
             {
                 var token = UserManager.GeneratePasswordResetToken(dto.Id);
                 IdentityResult identityResult = UserManager.ResetPassword(dto.Id,token,dto.NewPassword);
@@ -117,14 +117,14 @@ namespace HydroMeteorology.Web.Apis
         }
         [System.Web.Http.HttpPost]
         [System.Web.Http.Route("api/UserMan/save")]
-     
+        [System.Web.Http.Authorize(Roles = "Admin")]
         public string Save(AspNetUserDto dto)
         {
             return _service.Save(dto);
         }
         [System.Web.Http.HttpPost]
         [System.Web.Http.Route("api/UserMan/delete")]
-        [System.Web.Http.Authorize]
+        [System.Web.Http.Authorize(Roles = "Admin")]
         public string Delete(AspNetUserDto dto)
         {
             return _service.Delete(dto);

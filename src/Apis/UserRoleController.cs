@@ -30,13 +30,14 @@ namespace HydroMeteorology.Web.Apis
         }
         [System.Web.Http.HttpPost]
         [System.Web.Http.Route("api/UserRole/save")]
-        [System.Web.Http.Authorize]
+        [System.Web.Http.Authorize(Roles = "Admin")]
         public string Save(AspNetUserRoleDto dto)
         {
             return _service.Save(dto);
         }
         [System.Web.Http.HttpPost]
         [System.Web.Http.Route("api/UserRole/delete")]
+        [System.Web.Http.Authorize(Roles = "Admin")]
         public string Delete(AspNetUserRoleDto dto)
         {
             return _service.Delete(dto);

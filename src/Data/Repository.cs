@@ -138,6 +138,10 @@ namespace WaterResource.Data
         {
             var files = HttpContext.Current.Request.Files;
             var directory = HttpContext.Current.Server.MapPath("~/Uploads/" + folder);
+            if (!InUploads(directory))
+            {
+                return false;
+            }
             Directory.CreateDirectory(directory);
             var param = new DynamicParameters(new { Id = id });
             for (var i = 0; i < columns.Length; i++)
@@ -156,17 +160,28 @@ namespace WaterResource.Data
             }
         }
 
-        /// <summary>Deletes the named files from ~/Uploads/<paramref name="folder"/>; false when one is missing.</summary>
+        /// <summary>Deletes the named files from ~/Uploads/<paramref name="folder"/>; false when one is missing or the folder leads out of ~/Uploads.</summary>
         protected static bool DeleteFiles(string folder, params string[] names)
         {
             var deleted = true;
             foreach (var name in names.Where(n => !string.IsNullOrEmpty(n)))
             {
                 var path = HttpContext.Current.Server.MapPath($"~/Uploads/{folder}/{Path.GetFileName(name)}");
+                if (!InUploads(path))
+                {
+                    return false;
+                }
                 deleted &= File.Exists(path);
                 File.Delete(path);
             }
             return deleted;
+        }
+
+        /// <summary>Whether <paramref name="path"/> stays under ~/Uploads, whatever folder a request names.</summary>
+        private static bool InUploads(string path)
+        {
+            var uploads = Path.GetFullPath(HttpContext.Current.Server.MapPath("~/Uploads") + Path.DirectorySeparatorChar);
+            return Path.GetFullPath(path + Path.DirectorySeparatorChar).StartsWith(uploads);
         }
 
         private T Write(string sql, T dto)

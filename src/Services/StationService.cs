@@ -14,7 +14,7 @@ namespace WaterResource.Service
 
         public PageResponseDto<StationDto> GetAllWithMultiType(int DistrictId, int CommuneId, int[] StationTypeIds, bool Status, string Keyword, int StartDate, int EndDate, int PageIndex, int PageSize)
         {
-            return GetPage(new { DistrictId, CommuneId, StationTypeIds, Status, Keyword, StartDate, EndDate }, PageIndex, PageSize, Years + " AND StationTypeId = ANY(@StationTypeIds)");
+            return GetPage(new { DistrictId, CommuneId, StationTypeIds, Status, Keyword, StartDate, EndDate }, PageIndex, PageSize, Years + " AND (cardinality(@StationTypeIds) = 0 OR StationTypeId = ANY(@StationTypeIds))");
         }
 
         public PageResponseDto<StationDto> GetStationsForHomepage(int StationTypeId, bool Status, string Keyword, int PageIndex, int PageSize)
